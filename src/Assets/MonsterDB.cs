@@ -1,0 +1,7 @@
+using UnityEngine;
+using Assets;
+
+public class MonsterDB {
+	public MonsterDB() {
+	}
+}
