@@ -57,9 +57,13 @@ while ((line = Console.ReadLine()) != null)
     {
         Row(number).count_changed(count);
     }
+    else if (line == "save")
+    {
+        output.SaveMonster();
+    }
     else
     {
-        Console.WriteLine("usage: players N | level N | cr ROW 1/4..30 | xp ROW TEXT | count ROW N");
+        Console.WriteLine("usage: players N | level N | cr ROW 1/4..30 | xp ROW TEXT | count ROW N | save");
         continue;
     }
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using Assets;
 using TMPro;
@@ -106,5 +107,16 @@ public class Tests
     {
         new MonsterController { crDD = new TMP_Dropdown() }.count_changed(2);
         Assert.Equal(0.5, Global.totatCR);
+    }
+
+    [Fact]
+    public void SaveMonsterWritesTheEncounter()
+    {
+        players.updateCount(1);
+        players.updateLevel(4);
+        Row(1, "200", 2);
+        output.SaveMonster();
+        Assert.Equal(new[] { "playerCount=2", "playerLvl=5", "totalCount=2", "totalXP=400", "totatCR=1" },
+            File.ReadAllLines("encounter.txt"));
     }
 }

@@ -12,6 +12,14 @@ namespace Assets
         
         public static void save(string fileName)
         {
+            System.IO.File.WriteAllLines(fileName, new[]
+            {
+                "playerCount=" + playerCount,
+                "playerLvl=" + playerLvl,
+                "totalCount=" + totalCount,
+                "totalXP=" + totalXP,
+                "totatCR=" + totatCR
+            });
         }
         
     }

@@ -148,7 +148,7 @@ public class Output : MonoBehaviour
 
     public void SaveMonster()
     {
-        
+        Global.save("encounter.txt");
         return;
     }
 
