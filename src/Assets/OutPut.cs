@@ -50,10 +50,9 @@ public class Output : MonoBehaviour
     public void calcMonster()
     {
         float multi = 0;
-        int index = Global.totalCount;
-        int temp;
+        int count = Global.totalCount;
 
-        switch (index)
+        switch (count)
         {
             case 1:
                 multi = 1;
@@ -62,8 +61,7 @@ public class Output : MonoBehaviour
                 multi = 1.5f;
                 break;
             default:
-                temp = index;
-                if (temp >= 3 && temp <=6)
+                if (count >= 3 && count <=6)
                 {
                     multi = 2f;
                 }
@@ -71,7 +69,7 @@ public class Output : MonoBehaviour
 
         }
         
-        switch (index)
+        switch (count)
         {
             case 7:
             case 8:
@@ -80,12 +78,11 @@ public class Output : MonoBehaviour
                multi =2.5f;
                break;
             default:
-              temp = index;
-               if(temp >= 11 && temp <= 14)
+               if(count >= 11 && count <= 14)
                 {
                     multi=3;
                 }
-                else if (index >= 15)
+                else if (count >= 15)
                 {
                     multi = 4;
                 }
@@ -119,22 +116,21 @@ public class Output : MonoBehaviour
     public void CalcOutput()
     {
         Debug.Log(totalOutXP.ToString());
-        int temp = totalOutXP;
 
 
-        if (temp < pMed)
+        if (totalOutXP < pMed)
         {
             ER.text = "Easy";
             return;
         }
         
-        if (temp>= pMed && temp< pHard)
+        if (totalOutXP>= pMed && totalOutXP< pHard)
         {
             ER.text = "Medium";
             return;
         }
         
-        if (temp>= pHard && temp < pDeadly)
+        if (totalOutXP>= pHard && totalOutXP < pDeadly)
         {
             ER.text = "Hard";
             return;
