@@ -32,7 +32,7 @@ public class MonsterController : MonoBehaviour
             cr = .75;
         }
         else
-        { cr = crDD.value - 2; };
+        { cr = crDD.value - 2; }
         
         count_changed(countOld);
 
@@ -50,7 +50,7 @@ public class MonsterController : MonoBehaviour
         if (cr == 0)
         {
             cr = .25;
-        };
+        }
 
         count = inCount;
         outXp = count * xp;

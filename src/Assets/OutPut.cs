@@ -37,7 +37,7 @@ public class Output : MonoBehaviour
             Global.updateMonster = false;
             //since the monster was updated we need to update the encounter table
             CalcOutput();
-        };
+        }
         if (Global.updatePlayers)
         {
             CalcPlayers();
@@ -138,14 +138,12 @@ public class Output : MonoBehaviour
         
 
         ER.text = "Deadly";
-        return;
     }
 
 
     public void SaveMonster()
     {
         Global.save("encounter.txt");
-        return;
     }
 
 }
